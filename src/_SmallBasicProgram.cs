@@ -68,6 +68,12 @@ internal sealed partial class _SmallBasicProgram
         Microsoft.SmallBasic.Library.Internal.SmallBasicApplication.EndProgram();
     }
 
+    [System.STAThread]
+    static void Main()
+    {
+        _Main();
+    }
+
     private static Microsoft.SmallBasic.Library.Primitive version;
 
     private static Microsoft.SmallBasic.Library.Primitive debugvalues;
@@ -185,6 +191,8 @@ internal sealed partial class _SmallBasicProgram
     private static Microsoft.SmallBasic.Library.Primitive filepath;
 
     private static Microsoft.SmallBasic.Library.Primitive leveldata;
+
+    private static Microsoft.SmallBasic.Library.Primitive internallevels;
 
     private static Microsoft.SmallBasic.Library.Primitive lastline;
 
