@@ -23,7 +23,7 @@ namespace LitDev
             return Window.All.Count - 1;
         }
 
-        public static Primitive CurrentID { get { return Window.CurrentId; } set { Window.CurrentId = (int)value.AsNumber(); } }
+        public static Primitive CurrentID { set { Window.CurrentId = (int)value.AsNumber(); } }
 
         public static Primitive Active
         {
@@ -42,7 +42,6 @@ namespace LitDev
 
         public static Primitive Icon
         {
-            get { return ""; }
             set
             {
                 try { Current.Icon = new Icon(Microsoft.SmallBasic.Library.File.Local(value)); }
@@ -50,11 +49,15 @@ namespace LitDev
             }
         }
 
-        public static Primitive Style { get { return (int)Current.FormBorderStyle; } set { if (value.AsNumber() == 0) Current.FormBorderStyle = FormBorderStyle.None; } }
-        public static Primitive TopMost { get { return Primitive.Bool(Current.TopMost); } set { Current.TopMost = Primitive.ConvertToBoolean(value); } }
+        public static Primitive Style { set { if (value.AsNumber() == 0) Current.FormBorderStyle = FormBorderStyle.None; } }
+        public static Primitive TopMost { set { Current.TopMost = Primitive.ConvertToBoolean(value); } }
+        public static Primitive Resize { set { Current.FormBorderStyle = value.AsNumber() == 0 ? FormBorderStyle.FixedSingle : FormBorderStyle.Sizable; } }
+        public static Primitive ExitOnClose { set { Current.ExitOnClose = Primitive.ConvertToBoolean(value); } }
+        public static Primitive CancelClose { set { Current.CancelClose = Primitive.ConvertToBoolean(value); } }
+
+        /// <summary>Mono maps a hidden window again when it remakes it for this setting, so it is hidden once more.</summary>
         public static Primitive ShowInTaskbar
         {
-            get { return Primitive.Bool(Current.ShowInTaskbar); }
             set
             {
                 var window = Current;
@@ -65,9 +68,6 @@ namespace LitDev
                 window.Hide();
             }
         }
-        public static Primitive Resize { get { return (int)Current.FormBorderStyle; } set { Current.FormBorderStyle = value.AsNumber() == 0 ? FormBorderStyle.FixedSingle : FormBorderStyle.Sizable; } }
-        public static Primitive ExitOnClose { get { return Primitive.Bool(Current.ExitOnClose); } set { Current.ExitOnClose = Primitive.ConvertToBoolean(value); } }
-        public static Primitive CancelClose { get { return Primitive.Bool(Current.CancelClose); } set { Current.CancelClose = Primitive.ConvertToBoolean(value); } }
 
         public static void BackgroundBrush(Primitive brush)
         {

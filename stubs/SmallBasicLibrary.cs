@@ -249,19 +249,18 @@ namespace Microsoft.SmallBasic.Library
         private static Window Current { get { return Window.Current; } }
 
         public static Primitive Width { get { return Current.ClientSize.Width; } set { Current.ClientSize = new Size((int)value.AsNumber(), Current.ClientSize.Height); } }
-        public static Primitive Height { get { return Current.ClientSize.Height; } set { Current.ClientSize = new Size(Current.ClientSize.Width, (int)value.AsNumber()); } }
-        public static Primitive Title { get { return Current.Text; } set { Current.Text = value.ToString(); } }
-        public static Primitive BackgroundColor { get { return Current.BackColor.Name; } set { Current.BackColor = Window.ToColor(value); } }
-        public static Primitive BrushColor { get { return Current.BrushColor; } set { Current.BrushColor = value.ToString(); } }
-        public static Primitive PenColor { get { return Current.PenColor; } set { Current.PenColor = value.ToString(); } }
-        public static Primitive PenWidth { get { return Current.PenWidth; } set { Current.PenWidth = (float)value.AsNumber(); } }
-        public static Primitive FontName { get { return Current.FontName; } set { Current.FontName = value.ToString(); } }
-        public static Primitive FontSize { get { return Current.FontSize; } set { Current.FontSize = (float)value.AsNumber(); } }
-        public static Primitive FontBold { get { return Primitive.Bool(Current.FontBold); } set { Current.FontBold = Primitive.ConvertToBoolean(value); } }
+        public static Primitive Height { set { Current.ClientSize = new Size(Current.ClientSize.Width, (int)value.AsNumber()); } }
+        public static Primitive Title { set { Current.Text = value.ToString(); } }
+        public static Primitive BackgroundColor { set { Current.BackColor = Window.ToColor(value); } }
+        public static Primitive BrushColor { set { Current.BrushColor = value.ToString(); } }
+        public static Primitive PenColor { set { Current.PenColor = value.ToString(); } }
+        public static Primitive PenWidth { set { Current.PenWidth = (float)value.AsNumber(); } }
+        public static Primitive FontName { set { Current.FontName = value.ToString(); } }
+        public static Primitive FontSize { set { Current.FontSize = (float)value.AsNumber(); } }
+        public static Primitive FontBold { set { Current.FontBold = Primitive.ConvertToBoolean(value); } }
 
         public static Primitive CanResize
         {
-            get { return Primitive.Bool(Current.FormBorderStyle == FormBorderStyle.Sizable); }
             set
             {
                 Current.FormBorderStyle = Primitive.ConvertToBoolean(value) ? FormBorderStyle.Sizable : FormBorderStyle.FixedSingle;
@@ -391,10 +390,7 @@ namespace Microsoft.SmallBasic.Library
         {
             DoubleBuffered = true;
             BackColor = Color.White;
-            ClientSize = new Size(640, 480);
             StartPosition = FormStartPosition.Manual;
-            FormBorderStyle = FormBorderStyle.FixedSingle;
-            MaximizeBox = false;
         }
 
         internal Font MakeFont() { return new Font(FontName, FontSize, FontBold ? FontStyle.Bold : FontStyle.Regular, GraphicsUnit.Pixel); }
