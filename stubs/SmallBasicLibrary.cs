@@ -1,6 +1,7 @@
 // Stand-in for the Small Basic runtime library (namespace Microsoft.SmallBasic.Library), which no
 // registry serves and which draws with WPF. Only the members that src/ calls, written from those
-// callers; the windows are Windows Forms forms that draw their shapes themselves.
+// callers; the windows are Windows Forms forms that draw their shapes themselves. Sound plays
+// nothing (no sound device here) but waits as long as the clip lasts.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -230,9 +231,27 @@ namespace Microsoft.SmallBasic.Library
     }
 
     /// <summary>A device, not rebuilt: there is no sound card here, so nothing plays.</summary>
+    /// <summary>A device: there is no sound card here, so it plays nothing, but it waits as long as the clip lasts.</summary>
     public static class Sound
     {
-        public static void PlayAndWait(Primitive filePath) { }
+        /// <summary>MPEG-1 Layer III bitrates in kbit/s by the header's bitrate index (0 and 15 are not bitrates).</summary>
+        private static readonly int[] bitrates = { 0, 32, 40, 48, 56, 64, 80, 96, 112, 128, 160, 192, 224, 256, 320, 0 };
+
+        /// <summary>Waits, handling window messages as Delay does, for the file's length at its first frame's bitrate; a missing file returns at once.</summary>
+        public static void PlayAndWait(Primitive filePath)
+        {
+            var path = File.Local(filePath);
+            if (!System.IO.File.Exists(path)) return;
+            var bytes = System.IO.File.ReadAllBytes(path);
+            for (int at = 0; at + 2 < bytes.Length; at++)
+            {
+                if (bytes[at] == 0xFF && (bytes[at + 1] & 0xE0) == 0xE0 && bitrates[bytes[at + 2] >> 4] > 0)
+                {
+                    Program.Delay((bytes.Length - at) * 8.0 / bitrates[bytes[at + 2] >> 4]);
+                    return;
+                }
+            }
+        }
     }
 
     /// <summary>The program opens no text window, so there is nothing to wait for.</summary>

@@ -49,7 +49,7 @@ internal sealed class Game
 
     internal static void WaitFor(Func<bool> condition)
     {
-        for (int i = 0; i < 200 && !condition(); i++) Thread.Sleep(50);
+        for (int i = 0; i < 1200 && !condition(); i++) Thread.Sleep(50);
         Assert.True(condition());
     }
 

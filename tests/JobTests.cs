@@ -74,6 +74,7 @@ public class JobTests
                 Game.Press(1, Keys.Down);
                 return Game.Field("keypressedwait") + " " + Game.Field("nextkey");
             }));
+            Game.WaitFor(() => Game.Ui(() => Game.Shape("levelfinishedtext").Visible && Game.Text("levelfinishedtext") == "Level 1 complete!" && Game.Field("level").ToString() == "1"));
             Game.WaitFor(() => Game.Text("statscoloredtext") == "Colored: 1/3" && Game.Text("statscurrentleveltext") == "Level: 2");
             Game.Later(() => Game.Press(1, Keys.Right));
             Assert.Contains("Congratulations, you played through the external levels!", Game.MessageBox());
