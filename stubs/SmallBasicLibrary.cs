@@ -230,8 +230,7 @@ namespace Microsoft.SmallBasic.Library
         public static Primitive ElapsedMilliseconds { get { return watch.Elapsed.TotalMilliseconds; } }
     }
 
-    /// <summary>A device, not rebuilt: there is no sound card here, so nothing plays.</summary>
-    /// <summary>A device: there is no sound card here, so it plays nothing, but it waits as long as the clip lasts.</summary>
+    /// <summary>A device, not rebuilt: there is no sound card here, so nothing plays, but it waits as long as the clip lasts.</summary>
     public static class Sound
     {
         /// <summary>MPEG-1 Layer III bitrates in kbit/s by the header's bitrate index (0 and 15 are not bitrates).</summary>
@@ -245,9 +244,10 @@ namespace Microsoft.SmallBasic.Library
             var bytes = System.IO.File.ReadAllBytes(path);
             for (int at = 0; at + 2 < bytes.Length; at++)
             {
-                if (bytes[at] == 0xFF && (bytes[at + 1] & 0xE0) == 0xE0 && bitrates[bytes[at + 2] >> 4] > 0)
+                int bitrate = bitrates[bytes[at + 2] >> 4];
+                if (bytes[at] == 0xFF && (bytes[at + 1] & 0xE0) == 0xE0 && bitrate > 0)
                 {
-                    Program.Delay((bytes.Length - at) * 8.0 / bitrates[bytes[at + 2] >> 4]);
+                    Program.Delay((bytes.Length - at) * 8.0 / bitrate);
                     return;
                 }
             }
