@@ -226,9 +226,7 @@ internal sealed partial class _SmallBasicProgram
     colorareacubestotal = 0;
     x = 1;
     while (true) {
-      // The clearing loop runs x up to maxlevel - 1, not to playfieldwidth, so columns beyond that
-      // bound keep their old type.
-      if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((x <= (maxlevel - 1)))) {
+      if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((x <= playfieldwidth))) {
       } else {
         y = 1;
         while (true) {

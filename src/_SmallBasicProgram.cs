@@ -295,7 +295,7 @@ internal sealed partial class _SmallBasicProgram
     private static Microsoft.SmallBasic.Library.Primitive delay;
 
     /// <summary>
-    /// Builds the 320 x 220 splash in window 0. It shows a logo, title, version text and a progress
+    /// Builds the 320 x 240 splash in window 0. It shows a logo, title, version text and a progress
     /// bar that the later setup steps advance.
     /// </summary>
     internal static void initialize_startscreen()
@@ -304,7 +304,7 @@ internal sealed partial class _SmallBasicProgram
         // GraphicsWindow call style the splash.
         LitDev.LDWindows.CurrentID = ((Microsoft.SmallBasic.Library.Primitive)(0));
         Microsoft.SmallBasic.Library.GraphicsWindow.Width = ((Microsoft.SmallBasic.Library.Primitive)(320));
-        Microsoft.SmallBasic.Library.GraphicsWindow.Height = ((Microsoft.SmallBasic.Library.Primitive)(220));
+        Microsoft.SmallBasic.Library.GraphicsWindow.Height = ((Microsoft.SmallBasic.Library.Primitive)(240));
         Microsoft.SmallBasic.Library.GraphicsWindow.FontSize = ((Microsoft.SmallBasic.Library.Primitive)(30));
         Microsoft.SmallBasic.Library.GraphicsWindow.Title = ((Microsoft.SmallBasic.Library.Primitive)("Start"));
         Microsoft.SmallBasic.Library.GraphicsWindow.CanResize = ((Microsoft.SmallBasic.Library.Primitive)(0));

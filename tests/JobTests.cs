@@ -76,6 +76,7 @@ public class JobTests
             }));
             Game.WaitFor(() => Game.Ui(() => Game.Shape("levelfinishedtext").Visible && Game.Text("levelfinishedtext") == "Level 1 complete!" && Game.Field("level").ToString() == "1"));
             Game.WaitFor(() => Game.Text("statscoloredtext") == "Colored: 1/3" && Game.Text("statscurrentleveltext") == "Level: 2");
+            Assert.Equal("", Primitive.GetArrayValue(Primitive.GetArrayValue(Game.Field("cubetype"), 6), 2).ToString());
             Game.Later(() => Game.Press(1, Keys.Right));
             Assert.Contains("Congratulations, you played through the external levels!", Game.MessageBox());
             Assert.Equal("0", Game.Field("gamerunning").ToString());
