@@ -17,94 +17,69 @@ internal sealed partial class _SmallBasicProgram
     // and no level is read.
     maxlevel += 1;
     i = 1;
-    while (true) {
-      if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((i <= (maxlevel - 1)))) {
-      } else {
-        j = 1;
-        while (true) {
-          if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((j <= playfieldheight))) {
-          } else {
-            // Every row slot of every level is blanked first, so rows from an earlier load do not
-            // survive in levels that have fewer rows now.
-            leveldata = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue("", Microsoft.SmallBasic.Library.Primitive.GetArrayValue(leveldata, i), j), leveldata, i);
-            j += 1;
-            continue;
-          }
-          break;
-        }
-        i += 1;
-        continue;
+    while (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((i <= (maxlevel - 1)))) {
+      j = 1;
+      while (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((j <= playfieldheight))) {
+        // Every row slot of every level is blanked first, so rows from an earlier load do not
+        // survive in levels that have fewer rows now.
+        leveldata = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue("", Microsoft.SmallBasic.Library.Primitive.GetArrayValue(leveldata, i), j), leveldata, i);
+        j += 1;
       }
-      break;
+      i += 1;
     }
     showsaveloadprogressbar();
     levelnr = 1;
-    while (true) {
-      if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((levelnr <= (maxlevel - 1)))) {
-      } else {
-        currentrow = 0;
-        rowsfound = 0;
-        firstrowfound = 0;
-        secondrowfound = 0;
-        allrowsfound = 0;
-        firstrow = 0;
-        secondrow = 0;
-        // This scans from the top of the file on every pass. It finds the first line tagged with
-        // the current level and stops at the line before the next level's tag or before a line
-        // without a tag, so each level costs a rescan from line one.
-        while (true) {
-          if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((allrowsfound == 0))) {
-          } else {
-            currentrow += 1;
-            rowstring = Microsoft.SmallBasic.Library.File.ReadLine(filepath, currentrow);
-            levelnrtest = LitDev.LDText.Split(rowstring, "LevelData[");
-            levelnrtest = LitDev.LDText.Split(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(levelnrtest, 1), "]");
-            levelnrtest = Microsoft.SmallBasic.Library.Primitive.GetArrayValue(levelnrtest, 1);
-            // Split returns strings, so levelnr and levelnrtest are compared as Small Basic
-            // primitives. Leading zeros or spaces inside the brackets would not match.
-            if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((levelnr == levelnrtest))) {
-              if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((firstrowfound != 1))) {
-                firstrow = currentrow;
-                firstrowfound = 1;
-              }
-            } else if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Microsoft.SmallBasic.Library.Primitive.op_Or(((levelnr + 1) == levelnrtest), (levelnrtest == "")))) {
-              if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((secondrowfound != 1))) {
-                lastrow = (currentrow - 1);
-                allrowsfound = 1;
-                secondrowfound = 1;
-              }
-            }
-            continue;
+    while (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((levelnr <= (maxlevel - 1)))) {
+      currentrow = 0;
+      rowsfound = 0;
+      firstrowfound = 0;
+      secondrowfound = 0;
+      allrowsfound = 0;
+      firstrow = 0;
+      secondrow = 0;
+      // This scans from the top of the file on every pass. It finds the first line tagged with
+      // the current level and stops at the line before the next level's tag or before a line
+      // without a tag, so each level costs a rescan from line one.
+      while (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((allrowsfound == 0))) {
+        currentrow += 1;
+        rowstring = Microsoft.SmallBasic.Library.File.ReadLine(filepath, currentrow);
+        levelnrtest = LitDev.LDText.Split(rowstring, "LevelData[");
+        levelnrtest = LitDev.LDText.Split(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(levelnrtest, 1), "]");
+        levelnrtest = Microsoft.SmallBasic.Library.Primitive.GetArrayValue(levelnrtest, 1);
+        // Split returns strings, so levelnr and levelnrtest are compared as Small Basic
+        // primitives. Leading zeros or spaces inside the brackets would not match.
+        if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((levelnr == levelnrtest))) {
+          if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((firstrowfound != 1))) {
+            firstrow = currentrow;
+            firstrowfound = 1;
           }
-          break;
-        }
-        // levelrows is computed here but is not read in this method. For example, firstrow 5 and
-        // lastrow 14 give 10 rows.
-        levelrows = ((lastrow + 1) - firstrow);
-        leveldatarow = 0;
-        i = firstrow;
-        while (true) {
-          if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((i <= lastrow))) {
-          } else {
-            refreshsaveloadprogressbar();
-            rowstring = Microsoft.SmallBasic.Library.File.ReadLine(filepath, i);
-            leveldatarow += 1;
-            // The exact prefix LevelData[n][m] =  with one space on each side of = is removed. The
-            // row index m is counted by leveldatarow from 1, so rows must be listed in order and
-            // without gaps, or the prefix is left in the text.
-            leveldata = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(LitDev.LDText.Replace(rowstring, (((("LevelData[" + levelnr) + "][") + leveldatarow) + "] = "), ""), Microsoft.SmallBasic.Library.Primitive.GetArrayValue(leveldata, levelnr), leveldatarow), leveldata, levelnr);
-            // The double quotes around the row text, character 34, are stripped. What remains is
-            // the raw tile string that drawlevel reads one character at a time.
-            leveldata = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(LitDev.LDText.Replace(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(leveldata, levelnr), leveldatarow), Microsoft.SmallBasic.Library.Text.GetCharacter(34), ""), Microsoft.SmallBasic.Library.Primitive.GetArrayValue(leveldata, levelnr), leveldatarow), leveldata, levelnr);
-            i += 1;
-            continue;
+        } else if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Microsoft.SmallBasic.Library.Primitive.op_Or(((levelnr + 1) == levelnrtest), (levelnrtest == "")))) {
+          if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((secondrowfound != 1))) {
+            lastrow = (currentrow - 1);
+            allrowsfound = 1;
+            secondrowfound = 1;
           }
-          break;
         }
-        levelnr += 1;
-        continue;
       }
-      break;
+      // levelrows is computed here but is not read in this method. For example, firstrow 5 and
+      // lastrow 14 give 10 rows.
+      levelrows = ((lastrow + 1) - firstrow);
+      leveldatarow = 0;
+      i = firstrow;
+      while (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((i <= lastrow))) {
+        refreshsaveloadprogressbar();
+        rowstring = Microsoft.SmallBasic.Library.File.ReadLine(filepath, i);
+        leveldatarow += 1;
+        // The exact prefix LevelData[n][m] =  with one space on each side of = is removed. The
+        // row index m is counted by leveldatarow from 1, so rows must be listed in order and
+        // without gaps, or the prefix is left in the text.
+        leveldata = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(LitDev.LDText.Replace(rowstring, (((("LevelData[" + levelnr) + "][") + leveldatarow) + "] = "), ""), Microsoft.SmallBasic.Library.Primitive.GetArrayValue(leveldata, levelnr), leveldatarow), leveldata, levelnr);
+        // The double quotes around the row text, character 34, are stripped. What remains is
+        // the raw tile string that drawlevel reads one character at a time.
+        leveldata = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(LitDev.LDText.Replace(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(leveldata, levelnr), leveldatarow), Microsoft.SmallBasic.Library.Text.GetCharacter(34), ""), Microsoft.SmallBasic.Library.Primitive.GetArrayValue(leveldata, levelnr), leveldatarow), leveldata, levelnr);
+        i += 1;
+      }
+      levelnr += 1;
     }
     hidesaveloadprogressbar();
   }
@@ -140,29 +115,19 @@ internal sealed partial class _SmallBasicProgram
   {
     LitDev.LDWindows.CurrentID = 1;
     x = 1;
-    while (true) {
-      if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((x <= playfieldwidth))) {
-      } else {
-        y = 1;
-        while (true) {
-          if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((y <= playfieldheight))) {
-          } else {
-            cube = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Shapes.AddRectangle(cubesize, cubesize), Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cube, x), y), cube, x);
-            LitDev.LDShapes.BrushColour(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cube, x), y), "Transparent");
-            Microsoft.SmallBasic.Library.Shapes.Move(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cube, x), y), (x * cubesize), (((y * cubesize) + statsspace)));
-            shapescreated = (shapescreated + 1);
-            // The bar shows the created share scaled to 0..100 plus 20. With a 20x15 grid, 150
-            // shapes give 50 + 20 = 70, so it passes 100 near the end.
-            LitDev.LDControls.ProgressBarValue(progressbar, ((((shapescreated / (playfieldwidth * playfieldheight))) * 100) + 20));
-            y += 1;
-            continue;
-          }
-          break;
-        }
-        x += 1;
-        continue;
+    while (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((x <= playfieldwidth))) {
+      y = 1;
+      while (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((y <= playfieldheight))) {
+        cube = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Shapes.AddRectangle(cubesize, cubesize), Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cube, x), y), cube, x);
+        LitDev.LDShapes.BrushColour(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cube, x), y), "Transparent");
+        Microsoft.SmallBasic.Library.Shapes.Move(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cube, x), y), (x * cubesize), (((y * cubesize) + statsspace)));
+        shapescreated = (shapescreated + 1);
+        // The bar shows the created share scaled to 0..100 plus 20. With a 20x15 grid, 150
+        // shapes give 50 + 20 = 70, so it passes 100 near the end.
+        LitDev.LDControls.ProgressBarValue(progressbar, ((((shapescreated / (playfieldwidth * playfieldheight))) * 100) + 20));
+        y += 1;
       }
-      break;
+      x += 1;
     }
     walltex = LitDev.LDShapes.BrushImage((Microsoft.SmallBasic.Library.Program.Directory + "\\Wall.png"));
     floortex = LitDev.LDShapes.BrushImage((Microsoft.SmallBasic.Library.Program.Directory + "\\Floor.png"));
@@ -225,62 +190,42 @@ internal sealed partial class _SmallBasicProgram
     gamerunning = 0;
     colorareacubestotal = 0;
     x = 1;
-    while (true) {
-      if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((x <= playfieldwidth))) {
-      } else {
-        y = 1;
-        while (true) {
-          if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((y <= playfieldheight))) {
-          } else {
-            cubetype = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue("", Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cubetype, x), y), cubetype, x);
-            y += 1;
-            continue;
-          }
-          break;
-        }
-        x += 1;
-        continue;
+    while (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((x <= playfieldwidth))) {
+      y = 1;
+      while (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((y <= playfieldheight))) {
+        cubetype = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue("", Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cubetype, x), y), cubetype, x);
+        y += 1;
       }
-      break;
+      x += 1;
     }
     y = 1;
-    while (true) {
-      if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((y <= Microsoft.SmallBasic.Library.Array.GetItemCount(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(leveldata, level))))) {
-      } else {
-        levellength = Microsoft.SmallBasic.Library.Text.GetLength(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(leveldata, level), y));
-        x = 1;
-        while (true) {
-          if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((x <= levellength))) {
-          } else {
-            levelblock = Microsoft.SmallBasic.Library.Text.GetSubText(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(leveldata, level), y), x, 1);
-            // S marks the start and is also a floor cell. A later S overrides an earlier one. Any
-            // character other than S, X, O or a space leaves the cell's brush unchanged and its
-            // type empty.
-            if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((levelblock == "S"))) {
-              cubeposx = x;
-              cubeposy = y;
-              LitDev.LDShapes.BrushShape(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cube, x), y), floortex);
-              cubetype = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue("0", Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cubetype, x), y), cubetype, x);
-              colorareacubestotal += 1;
-            } else if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((levelblock == "X"))) {
-              LitDev.LDShapes.BrushShape(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cube, x), y), walltex);
-              cubetype = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue("X", Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cubetype, x), y), cubetype, x);
-            } else if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((levelblock == "O"))) {
-              LitDev.LDShapes.BrushShape(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cube, x), y), floortex);
-              cubetype = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue("0", Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cubetype, x), y), cubetype, x);
-              colorareacubestotal += 1;
-            } else if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((levelblock == " "))) {
-              LitDev.LDShapes.BrushShape(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cube, x), y), emptytex);
-            }
-            x += 1;
-            continue;
-          }
-          break;
+    while (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((y <= Microsoft.SmallBasic.Library.Array.GetItemCount(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(leveldata, level))))) {
+      levellength = Microsoft.SmallBasic.Library.Text.GetLength(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(leveldata, level), y));
+      x = 1;
+      while (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((x <= levellength))) {
+        levelblock = Microsoft.SmallBasic.Library.Text.GetSubText(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(leveldata, level), y), x, 1);
+        // S marks the start and is also a floor cell. A later S overrides an earlier one. Any
+        // character other than S, X, O or a space leaves the cell's brush unchanged and its
+        // type empty.
+        if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((levelblock == "S"))) {
+          cubeposx = x;
+          cubeposy = y;
+          LitDev.LDShapes.BrushShape(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cube, x), y), floortex);
+          cubetype = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue("0", Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cubetype, x), y), cubetype, x);
+          colorareacubestotal += 1;
+        } else if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((levelblock == "X"))) {
+          LitDev.LDShapes.BrushShape(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cube, x), y), walltex);
+          cubetype = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue("X", Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cubetype, x), y), cubetype, x);
+        } else if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((levelblock == "O"))) {
+          LitDev.LDShapes.BrushShape(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cube, x), y), floortex);
+          cubetype = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue("0", Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cubetype, x), y), cubetype, x);
+          colorareacubestotal += 1;
+        } else if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((levelblock == " "))) {
+          LitDev.LDShapes.BrushShape(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cube, x), y), emptytex);
         }
-        y += 1;
-        continue;
+        x += 1;
       }
-      break;
+      y += 1;
     }
     // The shadow width uses the length of the last row read only, so the rows should all be the
     // same length. For example, 12 characters at cubesize 30 give 360.
