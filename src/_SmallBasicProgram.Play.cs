@@ -24,15 +24,9 @@ internal sealed partial class _SmallBasicProgram {
     // leveldata for the level just finished. Incrementing first would size the loop by the next
     // level's rows. The column count is levellength.
     y = (Microsoft.SmallBasic.Library.Primitive)1d;
-    while (true) {
-      if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((y <= Microsoft.SmallBasic.Library.Array.GetItemCount(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(leveldata, level))))) {
-        break;
-      }
+    while (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((y <= Microsoft.SmallBasic.Library.Array.GetItemCount(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(leveldata, level))))) {
       x = (Microsoft.SmallBasic.Library.Primitive)1d;
-      while (true) {
-        if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((x <= levellength))) {
-          break;
-        }
+      while (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((x <= levellength))) {
         LitDev.LDShapes.BrushColour(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cube, x), y), (Microsoft.SmallBasic.Library.Primitive)"Transparent");
         x += (Microsoft.SmallBasic.Library.Primitive)1d;
       }
@@ -69,10 +63,7 @@ internal sealed partial class _SmallBasicProgram {
         // by a random 1 to 5 pixels on each axis in a random colour. It delays 1 ms per frame, so
         // it blocks for at least 50 ms.
         i = (Microsoft.SmallBasic.Library.Primitive)1d;
-        while (true) {
-          if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((i <= (Microsoft.SmallBasic.Library.Primitive)50d))) {
-            break;
-          }
+        while (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((i <= (Microsoft.SmallBasic.Library.Primitive)50d))) {
           Microsoft.SmallBasic.Library.Shapes.SetText(programshape, (Microsoft.SmallBasic.Library.Primitive)"YOU ARE AMAZE-ING!");
           Microsoft.SmallBasic.Library.Shapes.Move(programshape, (Microsoft.SmallBasic.Library.Primitive)55d, (Microsoft.SmallBasic.Library.Primitive)1d);
           FC.FCControls.MoveBy(programshape, Microsoft.SmallBasic.Library.Math.GetRandomNumber((Microsoft.SmallBasic.Library.Primitive)5d), Microsoft.SmallBasic.Library.Math.GetRandomNumber((Microsoft.SmallBasic.Library.Primitive)5d));
@@ -160,10 +151,7 @@ internal sealed partial class _SmallBasicProgram {
   internal static void cubemoveup() {
     if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(gamerunning == (Microsoft.SmallBasic.Library.Primitive)1d)) {
       LitDev.LDWindows.CurrentID = (Microsoft.SmallBasic.Library.Primitive)1d;
-      while (true) {
-        if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(wallhit == (Microsoft.SmallBasic.Library.Primitive)0d)) {
-          break;
-        }
+      while (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(wallhit == (Microsoft.SmallBasic.Library.Primitive)0d)) {
         starttime = Microsoft.SmallBasic.Library.Clock.ElapsedMilliseconds;
         // The ball steps first and the tile is checked afterwards. A wall tile ("X") undoes the
         // step below, so the ball ends on the last floor tile.
@@ -208,10 +196,7 @@ internal sealed partial class _SmallBasicProgram {
   internal static void cubemovedown() {
     if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(gamerunning == (Microsoft.SmallBasic.Library.Primitive)1d)) {
       LitDev.LDWindows.CurrentID = (Microsoft.SmallBasic.Library.Primitive)1d;
-      while (true) {
-        if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(wallhit == (Microsoft.SmallBasic.Library.Primitive)0d)) {
-          break;
-        }
+      while (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(wallhit == (Microsoft.SmallBasic.Library.Primitive)0d)) {
         starttime = Microsoft.SmallBasic.Library.Clock.ElapsedMilliseconds;
         // Down is +1 on y because rows grow downward on screen, matching the pixel formula below.
         cubeposy += (Microsoft.SmallBasic.Library.Primitive)1d;
@@ -244,10 +229,7 @@ internal sealed partial class _SmallBasicProgram {
   internal static void cubemoveleft() {
     if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(gamerunning == (Microsoft.SmallBasic.Library.Primitive)1d)) {
       LitDev.LDWindows.CurrentID = (Microsoft.SmallBasic.Library.Primitive)1d;
-      while (true) {
-        if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(wallhit == (Microsoft.SmallBasic.Library.Primitive)0d)) {
-          break;
-        }
+      while (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(wallhit == (Microsoft.SmallBasic.Library.Primitive)0d)) {
         starttime = Microsoft.SmallBasic.Library.Clock.ElapsedMilliseconds;
         // Left is -1 on x, and the step back below is +1.
         cubeposx -= (Microsoft.SmallBasic.Library.Primitive)1d;
@@ -279,10 +261,7 @@ internal sealed partial class _SmallBasicProgram {
   internal static void cubemoveright() {
     if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(gamerunning == (Microsoft.SmallBasic.Library.Primitive)1d)) {
       LitDev.LDWindows.CurrentID = (Microsoft.SmallBasic.Library.Primitive)1d;
-      while (true) {
-        if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(wallhit == (Microsoft.SmallBasic.Library.Primitive)0d)) {
-          break;
-        }
+      while (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(wallhit == (Microsoft.SmallBasic.Library.Primitive)0d)) {
         starttime = Microsoft.SmallBasic.Library.Clock.ElapsedMilliseconds;
         // Right is +1 on x, and the step back below is -1.
         cubeposx += (Microsoft.SmallBasic.Library.Primitive)1d;
