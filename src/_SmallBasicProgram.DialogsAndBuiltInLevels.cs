@@ -180,9 +180,9 @@ internal sealed partial class _SmallBasicProgram
   }
 
   /// <summary>
-  /// Initializes ProgessbarWindow
+  /// Initializes ProgressbarWindow
   /// </summary>
-  internal static void initialize_progessbarwindow()
+  internal static void initialize_progressbarwindow()
   {
     LDWindows.Create();
     LDWindows.CurrentID = 5;

@@ -50,7 +50,7 @@ internal sealed partial class _SmallBasicProgram
         initialize_about();
         initialize_help();
         initialize_gamemodeselector();
-        initialize_progessbarwindow();
+        initialize_progressbarwindow();
         initializecube();
         createalllevelshapes();
         loadexternallevelsfortesting();
