@@ -159,7 +159,7 @@ internal sealed partial class _SmallBasicProgram
         {
             Microsoft.SmallBasic.Library.Program.End();
         }
-        // Information > Show help...
+        // Help > Show help...
         if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((LitDev.LDControls.LastMenuItem == "Show help...")))
         {
             // Clearing pause first makes the following toggle always land on paused while a game
@@ -171,7 +171,7 @@ internal sealed partial class _SmallBasicProgram
             Microsoft.SmallBasic.Library.GraphicsWindow.Show();
             LitDev.LDWindows.CurrentID = 1d;
         }
-        // Information > About...
+        // Help > About...
         if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((LitDev.LDControls.LastMenuItem == "About...")))
         {
             pause = 0d;

@@ -99,7 +99,7 @@ internal sealed partial class _SmallBasicProgram
     GraphicsWindow.CanResize = "True";
     GraphicsWindow.Width = 600;
     GraphicsWindow.Height = 350;
-    // Lets the window resize together with its contents.
+    // Resize 0 gives the window a fixed size.
     LDGraphicsWindow.Resize = 0;
     SPResolution.CenterGraphicsWindow();
     LDGraphicsWindow.Icon = Program.Directory + "\\" + "Help.ico";

@@ -122,7 +122,7 @@ internal sealed partial class _SmallBasicProgram
         LitDev.LDShapes.BrushColour(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cube, x), y), "Transparent");
         Microsoft.SmallBasic.Library.Shapes.Move(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cube, x), y), (x * cubesize), (((y * cubesize) + statsspace)));
         shapescreated = (shapescreated + 1);
-        // The bar shows the created share scaled to 0..100 plus 20. With a 20x15 grid, 150
+        // The bar shows the created share scaled to 0..100 plus 20. With the 30 x 30 grid, 450
         // shapes give 50 + 20 = 70, so it passes 100 near the end.
         LitDev.LDControls.ProgressBarValue(progressbar, ((((shapescreated / (playfieldwidth * playfieldheight))) * 100) + 20));
         y += 1;
@@ -228,7 +228,7 @@ internal sealed partial class _SmallBasicProgram
       y += 1;
     }
     // The shadow width uses the length of the last row read only, so the rows should all be the
-    // same length. For example, 12 characters at cubesize 30 give 360.
+    // same length. For example, 12 characters at cubesize 20 give 240.
     levelshadowwidth = (levellength * cubesize);
     levelshadowheight = (Microsoft.SmallBasic.Library.Array.GetItemCount(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(leveldata, level)) * cubesize);
     LitDev.LDShapes.SetSize(levelshadow, levelshadowwidth, levelshadowheight);

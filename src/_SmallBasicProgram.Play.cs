@@ -158,8 +158,8 @@ internal sealed partial class _SmallBasicProgram {
         cubeposy -= (Microsoft.SmallBasic.Library.Primitive)1d;
         if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cubetype, cubeposx), cubeposy) == (Microsoft.SmallBasic.Library.Primitive)"0")) {
           // The pixel position is the tile index times cubesize, shifted down by statsspace to
-          // leave room for the stats bar. For example, with cubesize 40, statsspace 50 and tile
-          // (3,2), the ball goes to (120,130).
+          // leave room for the stats bar. For example, with cubesize 20, statsspace 46 and tile
+          // (3,2), the ball goes to (60,86).
           Microsoft.SmallBasic.Library.Shapes.Move(playercircleunderground, cubeposx * cubesize, cubeposy * cubesize + statsspace);
           Microsoft.SmallBasic.Library.Shapes.Move(playercircle, cubeposx * cubesize, cubeposy * cubesize + statsspace);
           // The counter grows only when a tile changes to the level colour. Re-crossing an already
@@ -179,8 +179,8 @@ internal sealed partial class _SmallBasicProgram {
             nextlevel();
           }
           // Makes each step take at least movementdelay ms, counting the time already spent
-          // drawing. For example, with movementdelay 30 and 12 ms of work, the delay is 18 ms. If
-          // the work takes 30 ms or longer, there is no delay.
+          // drawing. For example, with movementdelay 40 and 12 ms of work, the delay is 28 ms. If
+          // the work takes 40 ms or longer, there is no delay.
           delay = movementdelay - (Microsoft.SmallBasic.Library.Clock.ElapsedMilliseconds - starttime);
           if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((delay > (Microsoft.SmallBasic.Library.Primitive)0d))) {
             Microsoft.SmallBasic.Library.Program.Delay(delay);
@@ -291,7 +291,7 @@ internal sealed partial class _SmallBasicProgram {
     }
   }
   /// <summary>
-  /// Switches the start screen between game modes. Index 1 shows only the internal-level text.
+  /// Switches the mode window between game modes. Index 1 shows only the internal-level text.
   /// Index 2 shows the external-level text, the path box and the file button. Events from other
   /// combo boxes are ignored.
   /// </summary>
